@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ClothesOne : MonoBehaviour {
+
+	private Renderer re;
+	// Use this for initialization
+	void Start () {
+		re = GetComponent<Renderer>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	public void ChooseClothes(bool cone){
+		re.enabled = cone;
+	}
+}

@@ -1,0 +1,137 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class stratdoor : MonoBehaviour
+{
+
+    public GameObject close;
+    public GameObject open;
+    public AudioClip onoffvoid;
+    playerdead playerd;
+    float Timeb;
+    player player;
+
+
+    void Start()
+    {
+        open.SetActive(false);
+        close.SetActive(true);
+        if (GameObject.Find("playerother") != null)
+        {
+            playerd = GameObject.Find("playerother").GetComponent<playerdead>();
+        }
+        if (GameObject.Find("player") != null)
+        {
+            player = GameObject.Find("player").GetComponent<player>();
+        }
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Timeb > 0)
+        {
+            Timeb -= Time.deltaTime;
+        }
+        else
+        {
+            Timeb = 0;
+        }
+
+    }
+    private void OnTriggerStay(Collider other)
+    {
+        if (other.tag == "Player")
+        {
+            if (GameObject.Find("playerother") != null && playerd.UsePressed && close.activeSelf == true && Timeb == 0)
+            {
+                Timeb = 0.5f;
+                playerd.UsePressed = false;
+                close.SetActive(false);
+                open.SetActive(true);
+                AudioSource.PlayClipAtPoint(onoffvoid, this.transform.position);
+            }
+            if (GameObject.Find("player") != null && player.U_B && close.activeSelf == true && Timeb == 0)
+            {
+                Timeb = 0.5f;
+                player.U_B = false;
+                close.SetActive(false);
+                open.SetActive(true);
+                AudioSource.PlayClipAtPoint(onoffvoid, this.transform.position);
+            }
+            if (Input.GetKeyDown(KeyCode.U) && close.activeSelf == true && Timeb == 0)
+            {
+                Timeb = 0.5f;
+                close.SetActive(false);
+                open.SetActive(true);
+                AudioSource.PlayClipAtPoint(onoffvoid, this.transform.position);
+            }
+
+
+            if (GameObject.Find("playerother") != null && playerd.UsePressed && close.activeSelf == false && Timeb == 0)
+            {
+                Timeb = 0.5f;
+                playerd.UsePressed = false;
+                close.SetActive(true);
+                open.SetActive(false);
+                AudioSource.PlayClipAtPoint(onoffvoid, this.transform.position);
+            }
+            if (GameObject.Find("player") != null && player.U_B && close.activeSelf == false && Timeb == 0)
+            {
+                Timeb = 0.5f;
+                player.U_B = false;
+                close.SetActive(true);
+                open.SetActive(false);
+                AudioSource.PlayClipAtPoint(onoffvoid, this.transform.position);
+            }
+            if (Input.GetKeyDown(KeyCode.U) && close.activeSelf == false && Timeb == 0)
+            {
+                Timeb = 0.5f;
+                close.SetActive(true);
+                open.SetActive(false);
+                AudioSource.PlayClipAtPoint(onoffvoid, this.transform.position);
+            }
+
+        }
+        if (GameObject.Find("playerother") != null && playerd.UpPressed && close.activeSelf == false && Timeb == 0)
+        {
+            if (open.activeSelf == true && this.name == "door1")
+            {
+                PlayerPrefs.DeleteAll();
+                SceneManager.LoadScene("1");
+            }
+            if (open.activeSelf == true && this.name == "door2")
+            {
+                SceneManager.LoadScene("1");
+            }
+            playerd.UpPressed = false;
+
+        }
+        if (GameObject.Find("player") != null && player.W_B && close.activeSelf == false && Timeb == 0)
+        {
+            if (open.activeSelf == true && this.name == "door1")
+            {
+                PlayerPrefs.DeleteAll();
+                SceneManager.LoadScene("1");
+            }
+            if (open.activeSelf == true && this.name == "door2")
+            {
+                SceneManager.LoadScene("1");
+            }
+            player.W_B = false;
+        }
+		if (Input.GetKey(KeyCode.W))
+		{
+			if (open.activeSelf == true && this.name == "door1")
+			{
+				PlayerPrefs.DeleteAll();
+				SceneManager.LoadScene("1");
+			}
+			if (open.activeSelf == true && this.name == "door2")
+			{
+				SceneManager.LoadScene("1");
+			}
+		}
+    }
+}
