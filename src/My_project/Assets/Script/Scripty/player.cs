@@ -146,10 +146,10 @@ public class player : MonoBehaviour
     void Clothes()
     {
         clothesA.ChooseClothes(cone);
-        clothesB.ChooseClothes(cone);
-        clothesC.ChooseClothes(cone);
-        clothesD.ChooseClothes(cone);
-        clothesE.ChooseClothes(cone);
+        clothesB.ChooseClothes(ctwo);
+        clothesC.ChooseClothes(cthree);
+        clothesD.ChooseClothes(cfour);
+        clothesE.ChooseClothes(cfive);
         if (clothesChoice==0)
         {
             cone = false;
