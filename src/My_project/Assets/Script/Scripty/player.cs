@@ -38,8 +38,8 @@ public class player : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Walk();
         FakeButton();
+        Walk();
         Clothes();
         itemui();
         if (timeb>0)
