@@ -33,7 +33,7 @@ public static class Scenes
         d.deskoff = Make(name + "off", x, 0);
     });
 
-    static GameObject Prefab(string name) => Host.Prefab(Make(name));
+    public static GameObject Prefab(string name, string tag = "Untagged", bool collider = false) => Host.Prefab(Make(name, 0, 0, tag, collider));
 
     // The opening part of scene 1; returns the player.
     public static GameObject House()
@@ -90,7 +90,7 @@ public static class Scenes
         talisman.rem = hint;
         talisman.player = rules;
         talisman.get = get;
-        talisman.fuzhou = Prefab("leling");
+        talisman.fuzhou = Prefab("leling", "item", true);
         talisman.fuzhou.Add<leling>();
 
         ways.acstairs = new AudioClip("stairs");
