@@ -113,7 +113,12 @@ public class PlayerTests : Frames
         Run(1, KeyCode.A);
         Assert.True(hint.thethingrender.flipX);
         Put(body, 0, -5);
+        var hint2 = Chapter2().itemHint;
+        Make("cell", 0, 100, "item", true);
         Run(2);
         Assert.False(hint.thething.activeSelf);
+        Assert.True(hint2.thething.activeSelf && !hint2.thethingrender.flipX);
+        Run(1, KeyCode.A);
+        Assert.True(hint2.thethingrender.flipX);
     }
 }
