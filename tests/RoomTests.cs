@@ -50,7 +50,7 @@ public class RoomTests : Frames
             Assert.Equal(sound, Host.Played.SingleOrDefault()?.name);
         }
         Items.HasKeyOne = true;
-        var enemy = Object.Instantiate(Prefab("enemy1"), Vector3.down * 99, Quaternion.identity);
+        Object.Instantiate(Prefab("enemy1"), Vector3.down * 99, Quaternion.identity);
         Press(GameObject.Find("door1out"), KeyCode.W);
         Assert.Equal(GameObject.Find("door1out").transform.position, body.transform.position);
         Make("door3out");
