@@ -58,10 +58,10 @@ namespace UnityEngine
                     behaviour.started = true;
                     Send(behaviour, "Start");
                 }
-            Update("FixedUpdate");
+            Broadcast("FixedUpdate");
             Physics();
-            Update("Update");
-            Update("LateUpdate");
+            Broadcast("Update");
+            Broadcast("LateUpdate");
             foreach (var due in dueToDestroy.Where(d => d.Value <= clock + 1e-4f).ToList()) DestroyNow(due.Key);
         }
 
@@ -69,7 +69,7 @@ namespace UnityEngine
             objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>().ToList())
                 .Where(b => b.gameObject.activeInHierarchy && b);
 
-        static void Update(string message)
+        static void Broadcast(string message)
         {
             foreach (var behaviour in Behaviours())
                 if (behaviour.started && behaviour.enabled) Send(behaviour, message);
