@@ -33,6 +33,15 @@ public static class Scenes
         d.deskoff = Make(name + "off", x, 0);
     });
 
+    // Five sets of clothes worn by a player, each a sprite with ClothesOne, as both players' fields take them.
+    public static ClothesOne[] Clothes(string name, GameObject wearer)
+    {
+        var clothes = new ClothesOne[5];
+        for (int i = 0; i < 5; i++)
+            clothes[i] = Make(name + (i + 1), wearer.transform.position.x, wearer.transform.position.y, parent: wearer).Add<SpriteRenderer>().gameObject.Add<ClothesOne>();
+        return clothes;
+    }
+
     public static GameObject Prefab(string name, string tag = "Untagged", bool collider = false) => Host.Prefab(Make(name, 0, 0, tag, collider));
 
     // The opening part of scene 1; returns the player.
@@ -45,9 +54,7 @@ public static class Scenes
         var ways = player.Add<playerchangeway>();
         var talisman = player.Add<fuzhoupick>();
 
-        var clothes = new ClothesOne[5];
-        for (int i = 0; i < 5; i++)
-            clothes[i] = Make("clothes" + (i + 1), 0, 0, parent: player).Add<SpriteRenderer>().gameObject.Add<ClothesOne>();
+        var clothes = Clothes("clothes", player);
         (rules.clothesA, rules.clothesB, rules.clothesC, rules.clothesD, rules.clothesE) = (clothes[0], clothes[1], clothes[2], clothes[3], clothes[4]);
         rules.itemUi = Make("bag").Add<Animator>();
         rules.Camera1 = Make("Camera", 0, 0).Add<Camera>();

@@ -29,8 +29,7 @@ public abstract class Frames
         var walker = body.Add<player2>(p =>
         {
             (p.speed, p.itemUi) = (4.5f, Scenes.Make("bag2").Add<Animator>());
-            var c = new ClothesOne[5];
-            for (int i = 0; i < 5; i++) c[i] = Scenes.Make("dress" + (i + 1), 0, 100, parent: body).Add<SpriteRenderer>().gameObject.Add<ClothesOne>();
+            var c = Scenes.Clothes("dress", body);
             (p.ClothesOne, p.ClothesTwo, p.ClothesThree, p.ClothesFour, p.ClothesFive) = (c[0], c[1], c[2], c[3], c[4]);
         });
         var hint = Scenes.Make("hint2", 0, 100, collider: true, parent: body).Add<remind>(r =>
