@@ -75,7 +75,7 @@ namespace UnityEngine
             foreach (var c in components)
                 if (c is T t) found.Add(t);
             foreach (Transform child in transform)
-                if (includeInactive || child.gameObject.activeSelf) child.gameObject.Collect(found, includeInactive);
+                if (includeInactive || child.gameObject.activeInHierarchy) child.gameObject.Collect(found, includeInactive);
         }
     }
 

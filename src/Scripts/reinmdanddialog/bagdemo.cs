@@ -23,7 +23,7 @@ public class bagdemo : MonoBehaviour {
 	}
     void BagAnime()
     {
-        Transform[] y = Items.GetComponentsInChildren<Transform>();
+        Transform[] y = Items.GetComponentsInChildren<Transform>(true);
         if (Input.GetKeyDown(KeyCode.P))
         {
             Active = !Active;
