@@ -46,3 +46,12 @@ public abstract class Frames
 
     protected static void Put(GameObject target, float x, float y = 0) => target.transform.position = new Vector3(x, y, 0);
 }
+
+// The house's player as the example builds it, for the tests of chapter one.
+public abstract class InHouse : Frames
+{
+    protected GameObject body;
+    protected InHouse() => body = Scenes.House();
+    protected player Rules => body.GetComponent<player>();
+    protected Playeritemeffect Items => body.GetComponent<Playeritemeffect>();
+}

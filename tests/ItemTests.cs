@@ -2,13 +2,9 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-public class ItemTests : Frames
+public class ItemTests : InHouse
 {
-    GameObject body;
-    Playeritemeffect Items => body.GetComponent<Playeritemeffect>();
     fuzhoupick Talisman => body.GetComponent<fuzhoupick>();
-
-    public ItemTests() => body = House();
 
     [Fact]
     public void B1_each_item_picked_up_sets_its_flag_and_leaves_the_scene()

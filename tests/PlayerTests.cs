@@ -2,11 +2,8 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-public class PlayerTests : Frames
+public class PlayerTests : InHouse
 {
-    readonly GameObject body;
-    public PlayerTests() => body = House();
-    player Rules => body.GetComponent<player>();
     int Walk => body.GetComponent<Animator>().GetInteger("walk");
 
     [Fact]

@@ -3,13 +3,10 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-public class RoomTests : Frames
+public class RoomTests : InHouse
 {
-    readonly GameObject body;
     readonly playerchangeway ways;
-    public RoomTests() => ways = (body = House()).GetComponent<playerchangeway>();
-    player Rules => body.GetComponent<player>();
-    Playeritemeffect Items => body.GetComponent<Playeritemeffect>();
+    public RoomTests() => ways = body.GetComponent<playerchangeway>();
 
     void Press(GameObject at, KeyCode key)
     {

@@ -3,12 +3,8 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-public class StoryTests : Frames
+public class StoryTests : InHouse
 {
-    readonly GameObject body;
-    public StoryTests() => body = House();
-    player Rules => body.GetComponent<player>();
-    Playeritemeffect Items => body.GetComponent<Playeritemeffect>();
     static Vector3 Where(string name) => GameObject.Find(name).transform.position;
 
     [Fact]
