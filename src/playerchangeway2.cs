@@ -3,6 +3,8 @@ using UnityEngine;
 public class playerchangeway2 : MonoBehaviour {
     public GameObject outsideout1;
     public GameObject outsideside1;
+    bool wPressed; // a W press, read in Update and seen by one physics step's triggers
+    bool wQueued;
     // Use this for initialization
     void Start () {
         
@@ -10,14 +12,19 @@ public class playerchangeway2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        
+        wQueued |= Input.GetKeyDown(KeyCode.W);
 
+    }
+    void FixedUpdate()
+    {
+        wPressed = wQueued;
+        wQueued = false;
     }
     void OnTriggerStay(Collider other)
     {
         if(other.name == "outsideout1")
         {
-            if(Input.GetKeyDown(KeyCode.W))
+            if(wPressed)
             {
                 gameObject.transform.position = outsideside1.transform.position;
             }
@@ -30,7 +37,7 @@ public class playerchangeway2 : MonoBehaviour {
     }
     void OnTriggerEnter(Collider other)
     {
-        if (other.name == "outsideout1" && Input.GetKeyDown(KeyCode.W))
+        if (other.name == "outsideout1" && wPressed)
         {
             gameObject.transform.position = outsideside1.transform.position;
         }

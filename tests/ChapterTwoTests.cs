@@ -28,6 +28,9 @@ public class ChapterTwoTests : Frames
         Run(5, KeyCode.D);
         Assert.Equal(0, Body.transform.position.x, 2);
         for (int i = 1; i <= 5; i++) Assert.Equal(i == 2, Find<Renderer>("dress" + i).enabled);
+        lamp.player.ClothesIndex = 5;
+        Run(2);
+        for (int i = 1; i <= 5; i++) Assert.Equal(i == 5, Find<Renderer>("dress" + i).enabled);
     }
 
     [Fact]
@@ -72,6 +75,9 @@ public class ChapterTwoTests : Frames
         Seconds(2);
         Assert.True(arrival.camera0.activeSelf && !arrival.camera1.activeSelf && lamp.player.control);
         Assert.Equal(0.06f, arrival.BackgroundAudio.volume);
+        lamp.player.control = false;
+        Run(1);
+        Assert.False(lamp.player.control);
     }
 
     [Fact]

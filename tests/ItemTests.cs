@@ -19,7 +19,7 @@ public class ItemTests : InHouse
             Make(name, 50, -5, "item", true);
             Make(name, 0, -5, "item", true);
             Run(1);
-            Run(1, KeyCode.I);
+            Run(2, KeyCode.I);
             Assert.True(held(), name);
             Assert.False(items.rem.thething.activeSelf);
             Run(2);
@@ -34,7 +34,7 @@ public class ItemTests : InHouse
         Items.disc = true;
         Put(body, 20);
         Run(1);
-        Run(1, KeyCode.I);
+        Run(2, KeyCode.I);
         Assert.True(GameObject.Find("disc").activeSelf && GameObject.Find("disc2").activeSelf);
         Assert.Contains(Host.Played, clip => clip.name == "discopen");
         Run(1, KeyCode.U);

@@ -63,7 +63,7 @@ public class PlayerTests : InHouse
     [Fact]
     public void A4_a_choice_of_clothes_shows_that_set_alone()
     {
-        foreach (var choice in new[] { 2, 3 })
+        foreach (var choice in new[] { 2, 3, 4, 5 })
         {
             Rules.clothesChoice = choice;
             Run(2);

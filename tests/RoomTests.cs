@@ -13,6 +13,7 @@ public class RoomTests : InHouse
         Put(body, at.transform.position.x, at.transform.position.y);
         Run(1);
         Run(1, key);
+        Run(1);
     }
 
     GameObject At(float x, float y = -40) => Make("side", x, y);
@@ -35,7 +36,7 @@ public class RoomTests : InHouse
             ("door1side", ways.doorout2, "door"), ("stairsside2", ways.doorout3, "stairs"), ("stairsout2", ways.doorside3, "stairs"),
             ("door2out", ways.doorside4, "door"), ("door2side", ways.doorout4, "door"), ("outsideway1", ways.outsideway2, null),
             ("outsideway2", ways.outsideway1, null), ("toilet2out", ways.toilet2side, "door"), ("toilet2side", ways.toilet2out, "door"),
-            ("toilet1side", ways.toilet1out, "door"), ("buideout1", ways.buideside1, "stairs"), ("buideout2", ways.buideside2, "stairs"),
+            ("toilet1side", ways.toilet1out, "door"), ("buideout1", ways.buideside1, "stairs"), ("buideside1", ways.buideout1, "stairs"), ("buideout2", ways.buideside2, "stairs"),
             ("buideside2", ways.buideout2, "stairs"), ("buideout3", ways.buideside3, "stairs"), ("buideside3", ways.buideout3, "stairs") };
         foreach (var (name, x) in new[] { "door1out", "door1side", "stairsside2", "stairsout2", "door2out", "door2side" }.Select((n, i) => (n, 5 * i)))
             Make(name, x, -20, collider: true);
@@ -43,6 +44,7 @@ public class RoomTests : InHouse
         {
             Host.Played.Clear();
             Press(GameObject.Find(from), KeyCode.W);
+            Run(2);
             Assert.Equal(to.transform.position, body.transform.position);
             Assert.Equal(sound, Host.Played.SingleOrDefault()?.name);
         }
@@ -75,7 +77,10 @@ public class RoomTests : InHouse
         Press(room302, KeyCode.W);
         Assert.Equal(-40, body.transform.position.y);
         Press(door101, KeyCode.W);
+        Run(2);
         Assert.Equal(-60, body.transform.position.y);
+        Press(GameObject.Find("gatehousedoor"), KeyCode.W);
+        Assert.Equal(-40, body.transform.position.y);
         Items.card302 = true;
         Press(room302, KeyCode.W);
         Assert.Equal(5, body.transform.position.x);
@@ -116,7 +121,7 @@ public class RoomTests : InHouse
             Run(1, key);
         }
         Assert.Equal(3, big.level);
-        Run(1, KeyCode.U);
+        Run(2, KeyCode.U);
         Assert.False(big.gameObject.activeSelf);
         Assert.True(panel.floor3Light.activeSelf);
         var door = Make("elevatordoor", 3, -40, collider: true);
@@ -142,7 +147,7 @@ public class RoomTests : InHouse
         var walker = Make("walker", 0, -40, "Player", true).Add<playerchangeway2>(w =>
             (w.outsideout1, w.outsideside1) = (Make("outsideout1", 0, -40, collider: true), Make("outsideside1", 5, -40, collider: true)));
         Run(1);
-        Run(1, KeyCode.W);
+        Run(2, KeyCode.W);
         Assert.Equal(5, walker.transform.position.x);
         Run(1);
         Assert.Equal(0, walker.transform.position.x);
@@ -193,24 +198,33 @@ public class RoomTests : InHouse
         var auto = Switch<somethingactive>("auto", 20, s => (s.thething, s.loop, s.autoclose, s.autoclosetime) = (At(20), true, true, 1));
         var other = Switch<somethingactive>("other", 30, s => (s.thething, s.othertrigger) = (At(30), true));
         var pick = Switch<someactive2>("pick", 40, s => s.thething = At(40));
+        var pushed = Switch<somethingactive>("pushed", 50, s => (s.thething, s.othertrigger, s.loop) = (At(50), true, true));
         Make("crate", 30, -40, collider: true);
+        Make("barrel", 50, -40, collider: true);
         foreach (var s in new Component[] { loop, once, auto, pick })
         {
             Press(s.gameObject, s == pick ? KeyCode.I : KeyCode.U);
             Run(1);
-            Run(1, s == pick ? KeyCode.I : KeyCode.U);
+            Run(2, s == pick ? KeyCode.I : KeyCode.U);
         }
         Run(1);
         Assert.False(loop.itactive);
-        Assert.True(once.itactive && once.thething.activeSelf && other.thething.activeSelf && pick.itactive);
+        Assert.True(once.itactive && once.thething.activeSelf && other.thething.activeSelf && pick.itactive && pushed.itactive);
+        Run(1);
+        Assert.True(pushed.itactive);
         Assert.False(auto.itactive);
         Run(1, KeyCode.U);
         Put(body, 20, -40);
         Run(1);
-        Run(1, KeyCode.U);
+        Run(2, KeyCode.U);
         Assert.True(auto.itactive);
         Seconds(1.1f);
         Assert.False(auto.itactive);
+        Put(body, 0, -40);
+        Make("Use_B", 110, 100, collider: true);
+        Host.Touch(new Vector3(110, 100, 0), TouchPhase.Began);
+        Run(3);
+        Assert.True(loop.itactive);
     }
 
     [Fact]
@@ -265,7 +279,7 @@ public class RoomTests : InHouse
         Put(body, 10, -40);
         Run(3);
         Assert.Null(GameObject.Find("owl(Clone)"));
-        Run(1, KeyCode.U);
+        Run(2, KeyCode.U);
         Assert.NotNull(GameObject.Find("owl(Clone)"));
     }
 

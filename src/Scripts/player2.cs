@@ -135,6 +135,22 @@ public class player2 : MonoBehaviour {
             cfour = false;
             cfive = false;
         }
+        if (ClothesIndex == 4)
+        {
+            cone = false;
+            ctwo = false;
+            cthree = false;
+            cfour = true;
+            cfive = false;
+        }
+        if (ClothesIndex == 5)
+        {
+            cone = false;
+            ctwo = false;
+            cthree = false;
+            cfour = false;
+            cfive = true;
+        }
     }
     void itemui()
     {

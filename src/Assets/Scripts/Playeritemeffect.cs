@@ -29,6 +29,8 @@ public class Playeritemeffect : MonoBehaviour {
 	public bool disc;
 	public GameObject musicpoint;
 	public GameObject musicpoint2;
+	bool iPressed; // an I press, read in Update and seen by one physics step's triggers
+	bool iQueued;
 
 	void Start () {
 		disc1 = GameObject.Find("disc");
@@ -40,7 +42,12 @@ public class Playeritemeffect : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		iQueued |= Input.GetKeyDown(KeyCode.I);
 		destroysome();
+	}
+	void FixedUpdate () {
+		iPressed = iQueued;
+		iQueued = false;
 	}
 	
 	void OnTriggerStay(Collider other) {
@@ -76,7 +83,7 @@ public class Playeritemeffect : MonoBehaviour {
 			
 		}
 		if(other.name == "musicbox" && disc){
-			if(Input.GetKeyDown(KeyCode.I) || player.I_B){
+			if(iPressed || player.I_B){
 				rem.itactive = false;
 				musicbox.button = false;
 				musicbox2.button = false;
@@ -95,7 +102,7 @@ public class Playeritemeffect : MonoBehaviour {
 			onetime = false;
 		}
 		if(other.name == "musicbox2" && disc){
-			if(Input.GetKeyDown(KeyCode.I) || player.I_B){
+			if(iPressed || player.I_B){
 				rem.itactive = false;
 				musicbox.button = false;
 				musicbox2.button = false;
@@ -115,7 +122,7 @@ public class Playeritemeffect : MonoBehaviour {
 		}
 
 		if(other.name == "card101"){
-			if(Input.GetKeyDown(KeyCode.I) || player.I_B){
+			if(iPressed || player.I_B){
 				rem.itactive = false;
 				Instantiate(get , transform.position , Quaternion.identity);
 				card101 = true;
@@ -123,7 +130,7 @@ public class Playeritemeffect : MonoBehaviour {
 			}
 				}
 		if(other.name == "card302"){
-			if(Input.GetKeyDown(KeyCode.I) || player.I_B){
+			if(iPressed || player.I_B){
 				rem.itactive = false;
 				Instantiate(get , transform.position , Quaternion.identity);
 
@@ -134,7 +141,7 @@ public class Playeritemeffect : MonoBehaviour {
 			}
 		}
 		if(other.name == "carkey"){
-			if(Input.GetKeyDown(KeyCode.I) || player.I_B){
+			if(iPressed || player.I_B){
 				rem.itactive = false;
 				Instantiate(get , transform.position , Quaternion.identity);
 
@@ -144,7 +151,7 @@ public class Playeritemeffect : MonoBehaviour {
 			}
 		}
 		if(other.name == "oil"){
-			if(Input.GetKeyDown(KeyCode.I) || player.I_B){
+			if(iPressed || player.I_B){
 				rem.itactive = false;
 				Instantiate(get , transform.position , Quaternion.identity);
 

@@ -9,6 +9,8 @@ public class deskdrawer : MonoBehaviour {
 	public GameObject deskoff;
 
 	public bool button;
+	bool uPressed; // a U press, read in Update and seen by one physics step's triggers
+	bool uQueued;
 
 	// Use this for initialization
 	void Start () {
@@ -22,24 +24,31 @@ public class deskdrawer : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
+		uQueued |= Input.GetKeyDown(KeyCode.U);
 		deskbutton();
+	}
+	void FixedUpdate () {
+		uPressed = uQueued;
+		uQueued = false;
 	}
 	void OnTriggerStay(Collider other) {
 		if (other.tag == "Player"){
-			if (Input.GetKeyDown(KeyCode.U) || player.U_B){
+			if (uPressed || player.U_B){
 				AudioSource.PlayClipAtPoint(openvoid , transform.position);
 				button = !button;
 				player.U_B = false;
+				uPressed = false;
 			}
 		}
 	}
 
 	void OnTriggerEnter(Collider other) {
 		if (other.tag == "Player"){
-						if (Input.GetKeyDown(KeyCode.U) || player.U_B){
+						if (uPressed || player.U_B){
 								AudioSource.PlayClipAtPoint(openvoid , transform.position);
 								button = !button;
 				player.U_B = false;
+				uPressed = false;
 						}
 				}
 		}

@@ -5,6 +5,8 @@ public class picture : MonoBehaviour {
 	public GameObject PictureObject;
 	public bool youcansee;
 	player player;
+	bool uPressed; // a U press, read in Update and seen by one physics step's triggers
+	bool uQueued;
 	void Start () {
 	
 		player = GameObject.Find("player").GetComponent<player>();
@@ -14,6 +16,7 @@ public class picture : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
+		uQueued |= Input.GetKeyDown(KeyCode.U);
 		if (youcansee){
 			PictureObject.SetActive(true);
 		}
@@ -21,13 +24,17 @@ public class picture : MonoBehaviour {
 			PictureObject.SetActive(false);
 		}
 	}
+	void FixedUpdate () {
+		uPressed = uQueued;
+		uQueued = false;
+	}
 
 	void OnTriggerStay(Collider other) {
 		if (other.tag == "Player"){
-			if (Input.GetKeyDown(KeyCode.U) && !youcansee || player.U_B && !youcansee){
+			if (uPressed && !youcansee || player.U_B && !youcansee){
 				youcansee = true;
 				player.U_B = false;
-			}else if (Input.GetKeyDown(KeyCode.U) && youcansee || player.U_B && youcansee){
+			}else if (uPressed && youcansee || player.U_B && youcansee){
 				youcansee = false;
 				player.U_B = false;
 			}

@@ -6,6 +6,10 @@ public class someinstantiate : MonoBehaviour {
     public bool pressU;
     public bool pressI;
     public GameObject some;
+    bool uPressed; // U and I presses, read in Update and seen by one physics step's triggers
+    bool iPressed;
+    bool uQueued;
+    bool iQueued;
     // Start is called before the first frame update
     void Start() {
 
@@ -13,7 +17,15 @@ public class someinstantiate : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
+        uQueued |= Input.GetKeyDown(KeyCode.U);
+        iQueued |= Input.GetKeyDown(KeyCode.I);
+    }
 
+    void FixedUpdate() {
+        uPressed = uQueued;
+        iPressed = iQueued;
+        uQueued = false;
+        iQueued = false;
     }
     private void OnTriggerStay(Collider other) {
         if (!ispress) {
@@ -21,12 +33,12 @@ public class someinstantiate : MonoBehaviour {
         };
         if (ispress) {
             if (pressI) {
-                if (Input.GetKeyDown(KeyCode.I)) {
+                if (iPressed) {
                     Instantiate(some, transform.position, Quaternion.identity);
                 }
             }
             if (pressU) {
-                if (Input.GetKeyDown(KeyCode.U)) {
+                if (uPressed) {
                     Instantiate(some, transform.position, Quaternion.identity);
                 }
             }

@@ -11,6 +11,10 @@ public class somethingactive : MonoBehaviour {
     public float autoclosetime;
     private float time;
     private player player;
+    private bool uPressed; // a U press, read in Update and seen by one physics step's triggers
+    private bool uQueued;
+    private bool otherWasIn; // something other than the player stayed in the trigger on the last physics step
+    private bool otherIsIn;
     // Start is called before the first frame update
     void Start() {
         player = GameObject.Find("player").GetComponent<player>();
@@ -18,28 +22,38 @@ public class somethingactive : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
+        uQueued |= Input.GetKeyDown(KeyCode.U);
         Changeit();
         AutoClose();
     }
 
+    void FixedUpdate() {
+        uPressed = uQueued;
+        uQueued = false;
+        otherWasIn = otherIsIn;
+        otherIsIn = false;
+    }
+
     private void OnTriggerStay(Collider other) {
         if (work && other.tag == "Player") {
-            if (Input.GetKeyDown(KeyCode.U) && itactive && loop || player.U_B && itactive && loop) {
+            if (uPressed && itactive && loop || player.U_B && itactive && loop) {
+                player.U_B = false;
                 itactive = false;
             }
-            else if (Input.GetKeyDown(KeyCode.U) && !itactive && loop || player.U_B && !itactive && loop) {
+            else if (uPressed && !itactive && loop || player.U_B && !itactive && loop) {
+                player.U_B = false;
                 itactive = true;
             }
-            if (Input.GetKeyDown(KeyCode.U) && itactive && !loop && ready || player.U_B && itactive && !loop && ready) {
+            if (uPressed && itactive && !loop && ready || player.U_B && itactive && !loop && ready) {
                 ready = false;
                 itactive = false;
             }
-            else if (Input.GetKeyDown(KeyCode.U) && !itactive && !loop && ready || player.U_B && !itactive && !loop && ready) {
+            else if (uPressed && !itactive && !loop && ready || player.U_B && !itactive && !loop && ready) {
                 ready = false;
                 itactive = true;
             }
         }
-        if (other.tag != "Player" && othertrigger) {
+        if (other.tag != "Player" && othertrigger && !otherWasIn && !otherIsIn) {
             if (itactive && loop) {
                 itactive = false;
             }
@@ -54,6 +68,9 @@ public class somethingactive : MonoBehaviour {
                 ready = false;
                 itactive = true;
             }
+        }
+        if (other.tag != "Player") {
+            otherIsIn = true;
         }
     }
     private void Changeit() {

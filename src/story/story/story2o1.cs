@@ -41,6 +41,8 @@ public class story2o1 : MonoBehaviour {
             camera1.SetActive(false);
             player.control = true;
             BackgroundAudio.volume = .06f;
+            timetrue = false;
+            time = 0;
         }
 	}
     void OnTriggerEnter(Collider other)

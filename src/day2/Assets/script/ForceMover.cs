@@ -13,8 +13,8 @@ public class ForceMover : MonoBehaviour {
         rig = GetComponent<Rigidbody>();
     }
 	
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics step
+	void FixedUpdate () {
 		if(right)
         {
             rig.AddForce(Vector3.right * speed);

@@ -40,6 +40,10 @@ public class elevatorbuttonsmall : MonoBehaviour {
     public GameObject floor3CallButton;
     public GameObject floor4CallButton;
     public deskdrawer handle;
+    bool uPressed; // U and I presses, read in Update and seen by one physics step's triggers
+    bool iPressed;
+    bool uQueued;
+    bool iQueued;
     
 
     // Use this for initialization
@@ -64,6 +68,8 @@ public class elevatorbuttonsmall : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
+        uQueued |= Input.GetKeyDown(KeyCode.U);
+        iQueued |= Input.GetKeyDown(KeyCode.I);
         if (handle.button == true)
         {
             buttonlight();
@@ -75,21 +81,28 @@ public class elevatorbuttonsmall : MonoBehaviour {
         }
 
     }
+    void FixedUpdate()
+    {
+        uPressed = uQueued;
+        iPressed = iQueued;
+        uQueued = false;
+        iQueued = false;
+    }
     private void OnTriggerStay(Collider other)
     {
         if (other.tag == "Player")
         {
-            if (Input.GetKeyDown(KeyCode.U) && bigbuttontrue == false && inputbutton == false||player.U_B&& bigbuttontrue == false && inputbutton == false)
+            if (uPressed && bigbuttontrue == false && inputbutton == false||player.U_B&& bigbuttontrue == false && inputbutton == false)
             {
                 player.U_B = false;
                  bigbuttontrue = true;
-            } else if (Input.GetKeyDown(KeyCode.U)||player.U_B)
+            } else if (uPressed||player.U_B)
             {
                 player.U_B = false;
                 inputbutton = true;
                  bigbuttontrue = false;
             }
-            else if (Input.GetKeyDown(KeyCode.I) && bigbuttontrue == true || player.I_B&& bigbuttontrue == true)
+            else if (iPressed && bigbuttontrue == true || player.I_B&& bigbuttontrue == true)
             {
                 player.I_B = false;
                  bigbuttontrue = false;

@@ -8,6 +8,8 @@ public class nowlevel : MonoBehaviour {
     public Animator animator;
     public bool doortrue;
     player player;
+    bool uPressed; // a U press, read in Update and seen by one physics step's triggers
+    bool uQueued;
 
     // Use this for initialization
     void Start () {
@@ -16,6 +18,7 @@ public class nowlevel : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+        uQueued |= Input.GetKeyDown(KeyCode.U);
 		if(thislevel==panel.nowlevel)
         {
             animator.SetInteger("change", 1);
@@ -32,11 +35,16 @@ public class nowlevel : MonoBehaviour {
             doortrue = false;
         }
 	}
+    void FixedUpdate()
+    {
+        uPressed = uQueued;
+        uQueued = false;
+    }
     private void OnTriggerStay(Collider other)
     {
         if(other.tag=="Player")
         {
-            if (Input.GetKeyDown(KeyCode.U)||player.U_B)
+            if (uPressed||player.U_B)
             {
                 elebig.level = thislevel;
                 panel.inputbutton = true;

@@ -10,6 +10,8 @@ public class stratdoor : MonoBehaviour
     playerdead playerd;
     float Timeb;
     player player;
+    bool uPressed; // a U press, read in Update and seen by one physics step's triggers
+    bool uQueued;
 
 
     void Start()
@@ -30,6 +32,7 @@ public class stratdoor : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        uQueued |= Input.GetKeyDown(KeyCode.U);
         if (Timeb > 0)
         {
             Timeb -= Time.deltaTime;
@@ -39,6 +42,11 @@ public class stratdoor : MonoBehaviour
             Timeb = 0;
         }
 
+    }
+    void FixedUpdate()
+    {
+        uPressed = uQueued;
+        uQueued = false;
     }
     private void OnTriggerStay(Collider other)
     {
@@ -60,7 +68,7 @@ public class stratdoor : MonoBehaviour
                 open.SetActive(true);
                 AudioSource.PlayClipAtPoint(onoffvoid, this.transform.position);
             }
-            if (Input.GetKeyDown(KeyCode.U) && close.activeSelf == true && Timeb == 0)
+            if (uPressed && close.activeSelf == true && Timeb == 0)
             {
                 Timeb = 0.5f;
                 close.SetActive(false);
@@ -85,7 +93,7 @@ public class stratdoor : MonoBehaviour
                 open.SetActive(false);
                 AudioSource.PlayClipAtPoint(onoffvoid, this.transform.position);
             }
-            if (Input.GetKeyDown(KeyCode.U) && close.activeSelf == false && Timeb == 0)
+            if (uPressed && close.activeSelf == false && Timeb == 0)
             {
                 Timeb = 0.5f;
                 close.SetActive(true);

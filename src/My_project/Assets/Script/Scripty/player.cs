@@ -182,6 +182,22 @@ public class player : MonoBehaviour
             cfour = false;
             cfive = false;
         }
+        if (clothesChoice == 4)
+        {
+            cone = false;
+            ctwo = false;
+            cthree = false;
+            cfour = true;
+            cfive = false;
+        }
+        if (clothesChoice == 5)
+        {
+            cone = false;
+            ctwo = false;
+            cthree = false;
+            cfour = false;
+            cfive = true;
+        }
     }
     void itemui()
     {

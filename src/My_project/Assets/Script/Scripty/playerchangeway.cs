@@ -39,6 +39,8 @@ public class playerchangeway : MonoBehaviour
     public nowlevel floorLevel4;
     public nowlevel basementLevel;
     player player;
+    bool wPressed; // a W press, read in Update and seen by one physics step's triggers
+    bool wQueued;
 
     // Start is called before the first frame update
     void Start()
@@ -52,8 +54,14 @@ public class playerchangeway : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        wQueued |= Input.GetKeyDown(KeyCode.W);
         key1();
         key2();
+    }
+    void FixedUpdate()
+    {
+        wPressed = wQueued;
+        wQueued = false;
     }
     private void OnTriggerStay(Collider other)
     {
@@ -117,7 +125,7 @@ public class playerchangeway : MonoBehaviour
         }
         if (other.name == "toilet1out"&& GameObject.Find("door3out"))
         {
-            if (Input.GetKeyDown(KeyCode.W)||player.W_B)
+            if (wPressed||player.W_B)
             {
                 player.W_B= false;
                 AudioSource.PlayClipAtPoint(acdoor, transform.position);
@@ -226,10 +234,12 @@ public class playerchangeway : MonoBehaviour
         }
         if (other.name == "buideside1")
         {
-            
+            if (Input.GetKey(KeyCode.W) || player.W_B)
+            {
+                player.W_B = false;
                 AudioSource.PlayClipAtPoint(acstairs, transform.position);
                 transform.position = buideout1.transform.position;
-            
+            }
         }
         if (other.name == "buideout2")
         {
@@ -269,7 +279,7 @@ public class playerchangeway : MonoBehaviour
         }
         if (other.name == "elevatordoor")
         {
-            if (Input.GetKeyDown(KeyCode.W) || player.W_B)
+            if (wPressed || player.W_B)
             {
                 if (elevatorButtons.doortrue)
                 {
@@ -299,7 +309,7 @@ public class playerchangeway : MonoBehaviour
         }
         if (other.name == "eledoor1" && floorLevel1.doortrue)
         {
-            if (Input.GetKeyDown(KeyCode.W) || player.W_B)
+            if (wPressed || player.W_B)
             {
                 player.W_B = false;
                 transform.position = elevator.transform.position;
@@ -307,7 +317,7 @@ public class playerchangeway : MonoBehaviour
         }
         if (other.name == "eledoor2" && floorLevel2.doortrue)
         {
-            if (Input.GetKeyDown(KeyCode.W) || player.W_B)
+            if (wPressed || player.W_B)
             {
                 player.W_B = false;
                 transform.position = elevator.transform.position;
@@ -315,7 +325,7 @@ public class playerchangeway : MonoBehaviour
         }
         if (other.name == "eledoor3" && floorLevel3.doortrue)
         {
-            if (Input.GetKeyDown(KeyCode.W) || player.W_B)
+            if (wPressed || player.W_B)
             {
                 player.W_B = false;
                 transform.position = elevator.transform.position;
@@ -323,7 +333,7 @@ public class playerchangeway : MonoBehaviour
         }
         if (other.name == "eledoor4")
         {
-            if (Input.GetKeyDown(KeyCode.W) || player.W_B)
+            if (wPressed || player.W_B)
             { if (floorLevel4.doortrue)
                 {
                 player.W_B = false;
@@ -333,7 +343,7 @@ public class playerchangeway : MonoBehaviour
         }
         if (other.name == "eledoor0")
         {
-            if (Input.GetKeyDown(KeyCode.W) || player.W_B)
+            if (wPressed || player.W_B)
             {
                 player.W_B = false;
                 if (basementLevel.doortrue)
@@ -344,7 +354,7 @@ public class playerchangeway : MonoBehaviour
         }
         if (other.name=="door101")
         {
-            if (Input.GetKeyDown(KeyCode.W)||player.W_B)
+            if (wPressed||player.W_B)
             {
                 player.W_B = false;
                 AudioSource.PlayClipAtPoint(acdoor, transform.position);
@@ -356,14 +366,16 @@ public class playerchangeway : MonoBehaviour
         }
         if (other.name=="gatehousedoor")
         {
-            
+            if (Input.GetKey(KeyCode.W)||player.W_B)
+            {
+                player.W_B = false;
                 AudioSource.PlayClipAtPoint(acdoor, transform.position);
                 transform.position = GameObject.Find("door101").transform.position;
-            
+            }
         }
         if (other.name == "room302out")
         {
-            if (Input.GetKeyDown(KeyCode.W)||player.W_B)
+            if (wPressed||player.W_B)
             {
                 player.W_B = false;
                 AudioSource.PlayClipAtPoint(acdoor, transform.position);
@@ -383,7 +395,7 @@ public class playerchangeway : MonoBehaviour
         }
         if (other.name=="room201out")
         {
-            if (Input.GetKeyDown(KeyCode.W)||player.W_B)
+            if (wPressed||player.W_B)
             {
                 player.W_B = false;
                 AudioSource.PlayClipAtPoint(acdoor, transform.position);

@@ -10,6 +10,8 @@ public class someactive2 : MonoBehaviour
     public float autoclosetime;
     float time;
     bool ready = true;
+    bool iPressed; // an I press, read in Update and seen by one physics step's triggers
+    bool iQueued;
     // Start is called before the first frame update
     void Start()
     {
@@ -19,8 +21,14 @@ public class someactive2 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        iQueued |= Input.GetKeyDown(KeyCode.I);
         Changeit();
         AutoClose();
+    }
+    void FixedUpdate()
+    {
+        iPressed = iQueued;
+        iQueued = false;
     }
     private void OnTriggerStay(Collider other)
     {
@@ -30,20 +38,20 @@ public class someactive2 : MonoBehaviour
         }
         else if (other.tag == "Player" )
         {
-            if (Input.GetKeyDown(KeyCode.I) && itactive && loop)
+            if (iPressed && itactive && loop)
             {
                 itactive = false;
             }
-            else if (Input.GetKeyDown(KeyCode.I) && !itactive&& loop)
+            else if (iPressed && !itactive&& loop)
             {
                 itactive = true;
             }
-            if (Input.GetKeyDown(KeyCode.I) && itactive && !loop&&ready)
+            if (iPressed && itactive && !loop&&ready)
             {
                 ready = false;
                 itactive = false;
             }
-            else if (Input.GetKeyDown(KeyCode.I) && !itactive && !loop&&ready)
+            else if (iPressed && !itactive && !loop&&ready)
             {
                 ready = false;
                 itactive = true;
