@@ -34,7 +34,7 @@ public class playeritem2 : MonoBehaviour {
 	void Update ()
     {        
         Eleclight();
-        Flahlight();
+        Flashlight();
         Darklight();
         Cell();
     }
@@ -84,7 +84,7 @@ public class playeritem2 : MonoBehaviour {
             elecliglef.SetActive(false);
         }
     }
-    void Flahlight()
+    void Flashlight()
     {
         if (flashlight)
         {

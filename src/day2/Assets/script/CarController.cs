@@ -21,7 +21,7 @@ public class CarController : MonoBehaviour {
 	void Update ()
     {
         Movecar();
-        comdition();
+        condition();
     }
     private void OnTriggerStay(Collider other)
     {
@@ -33,7 +33,7 @@ public class CarController : MonoBehaviour {
                 {
                     player.W_B = false;
                     player.control = false;
-                    player.transform.localScale = new Vector3((float)0.000001, 1, 1);
+                    player.transform.localScale = new Vector3(0.000001f, 1, 1);
                     carman.SetActive(true);
                 }
             }
@@ -43,7 +43,7 @@ public class CarController : MonoBehaviour {
             Application.LoadLevel("gamefinish");
         }
     }
-    void comdition()
+    void condition()
     {
         if (carman.activeSelf==true && playeritem.HasOil)
         {

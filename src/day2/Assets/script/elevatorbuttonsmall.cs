@@ -179,7 +179,7 @@ public class elevatorbuttonsmall : MonoBehaviour {
     }
     public void golevel()
     {
-        int travelTime = Mathf.Abs((this.nowlevel - level));
+        int travelTime = Mathf.Abs(this.nowlevel - level);
        if (inputbutton == true)
         {
             animator.SetInteger("change", 0);
