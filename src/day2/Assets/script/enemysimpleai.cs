@@ -11,7 +11,7 @@ public class enemysimpleai : MonoBehaviour
     // Update is called once per frame
     void Update()
     {   
-        flip();
+        movedirection();
 
     }
     private void OnTriggerEnter(Collider other)
@@ -26,7 +26,7 @@ public class enemysimpleai : MonoBehaviour
             enemy.flip();
         }
     }
-    private void flip()
+    private void movedirection()
     {
         if (right==true)
         {

@@ -21,7 +21,7 @@ public class player : MonoBehaviour
     public GameObject bedout;
     public GameObject bedside;
     public Camera Camera1;
-    bool leftm;
+    bool rightm;
     public float timeb;
     public bool A_B;
     public bool D_B;
@@ -212,7 +212,7 @@ public class player : MonoBehaviour
     }
     public void MoveRight()
     {
-        leftm = true;
+        rightm = true;
     }
     void FakeButton()
     {
