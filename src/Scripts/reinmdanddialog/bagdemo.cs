@@ -6,9 +6,9 @@ public class bagdemo : MonoBehaviour {
     public GameObject Line;
     public GameObject Items;
     
-    int k = 0;
+    int lastItem = 0;
 
-    int u = 1;
+    int shownItem = 1;
     // Use this for initialization
     void Start () {
         Active = false;
@@ -23,22 +23,22 @@ public class bagdemo : MonoBehaviour {
 	}
     void BagAnime()
     {
-        Transform[] y = Items.GetComponentsInChildren<Transform>(true);
+        Transform[] itemParts = Items.GetComponentsInChildren<Transform>(true);
         if (Input.GetKeyDown(KeyCode.P))
         {
             Active = !Active;
             if (Active)
             {
                 Line.SetActive(true);
-                for (int i = 1; i < y.Length; i++)
+                for (int i = 1; i < itemParts.Length; i++)
                 {
-                    print(y[i].name);
+                    print(itemParts[i].name);
 
-                    GameObject goi = new GameObject("Blog_" + i);
-                    goi.transform.parent = Line.transform;
-                    goi.transform.position = Line.transform.position + new Vector3((i - 1) * 400, 0, 0);
-                    y[i].transform.parent = goi.transform;
-                    y[i].transform.position = goi.transform.position;
+                    GameObject slot = new GameObject("Blog_" + i);
+                    slot.transform.parent = Line.transform;
+                    slot.transform.position = Line.transform.position + new Vector3((i - 1) * 400, 0, 0);
+                    itemParts[i].transform.parent = slot.transform;
+                    itemParts[i].transform.position = slot.transform.position;
                     
                 }
 
@@ -46,40 +46,40 @@ public class bagdemo : MonoBehaviour {
             else
             {
                 Line.SetActive(false);
-                foreach (Transform x in Line.transform)
+                foreach (Transform slot in Line.transform)
                 {                 
-                    foreach (Transform u in x)
+                    foreach (Transform item in slot)
                     {
-                        u.transform.parent = Items.transform;
-                        Destroy(x.gameObject);
+                        item.transform.parent = Items.transform;
+                        Destroy(slot.gameObject);
                     }
                 }
-                u = 1;
+                shownItem = 1;
             }
-            k = y.Length - 1;
+            lastItem = itemParts.Length - 1;
         }
         if (Active)
         {
             if (Input.GetKeyDown(KeyCode.A))
             {
-                if (u > 1)
+                if (shownItem > 1)
                 {                   
-                    u--;
-                    foreach (Transform x in Line.transform)
+                    shownItem--;
+                    foreach (Transform slot in Line.transform)
                     {
-                        x.transform.position = x.position + new Vector3(400, 0, 0);                             
+                        slot.transform.position = slot.position + new Vector3(400, 0, 0);                             
                     }
 
                 }
             }
             else if (Input.GetKeyDown(KeyCode.D))
             {
-                if (u < k)
+                if (shownItem < lastItem)
                 {
-                    u++;
-                    foreach (Transform x in Line.transform)
+                    shownItem++;
+                    foreach (Transform slot in Line.transform)
                     {
-                        x.transform.position = x.position - new Vector3(400, 0, 0);
+                        slot.transform.position = slot.position - new Vector3(400, 0, 0);
                     }
                 }
             }            
